@@ -33,8 +33,7 @@ public class EnemyController5 : MonoBehaviour {
             {
                  enemy[i].SetActive( false );
             }
-            // Resets at Length - 1, so the last pattern entry is never used.
-            if( index >= pattern.Length - 1 )
+            if( index >= pattern.Length )
             {
                 index = 0;
             }

@@ -29,8 +29,7 @@ public class EnemyController5Dual : MonoBehaviour {
             // Two enemies come from the pattern per wave, matching EnemyDual.number starting at 2.
             for(int j = 0; j < 2; j ++)
             {
-            // Wraps before the last entry, so that entry is never reached.
-            if( index >= pattern.Length - 1 )
+            if( index >= pattern.Length )
             {
                 index = 0;
             }

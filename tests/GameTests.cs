@@ -128,6 +128,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void EveryPatternEntrySpawnsBeforeThePatternStartsAgain () {
+		Enter( 3 );
+		var spawned = Enumerable.Range( 0, 37 ).Select( i => {
+			Kill( Engine.scene.Single( o => o.activeSelf && o.tag == "Enemy" ).name );
+			Run( "wait 0.2" );
+			return Engine.scene.Single( o => o.activeSelf && o.tag == "Enemy" ).name;
+		} ).ToList();
+		Assert.Equal( new[]{ "Enemy1", "Enemy2" }, spawned.Skip( 35 ) );
+	}
+
+	[Fact]
 	public void ADualWaveComesOnlyAfterBothEnemiesAreKilled () {
 		Enter( 2 );
 		Kill( "Enemy0" );
