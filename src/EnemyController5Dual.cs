@@ -36,15 +36,13 @@ public class EnemyController5Dual : MonoBehaviour {
             var tempIndex = pattern[index];
             index++;
             
-            float tempxPos = xPos[ tempIndex ];
             var tempEnemyPos = enemy[ tempIndex ].transform.position;
-            tempEnemyPos.x = tempxPos;
+            tempEnemyPos.x = xPos[ tempIndex ];
             enemy[ tempIndex ].transform.position = tempEnemyPos;
 
-            float tempyPos = yPos[ tempIndex ];
-            var tempEnemyPQos = enemy[ tempIndex ].transform.position;
-            tempEnemyPQos.y = tempyPos;
-            enemy[ tempIndex ].transform.position = tempEnemyPQos;
+            var tempEnemyPosY = enemy[ tempIndex ].transform.position;
+            tempEnemyPosY.y = yPos[ tempIndex ];
+            enemy[ tempIndex ].transform.position = tempEnemyPosY;
 
 
             enemy[ tempIndex ].SetActive( true );
