@@ -36,7 +36,6 @@ public class Move : MonoBehaviour {
 		if( Input.GetMouseButtonUp(0) )
 		down = false;
 		
-		Vector3 mod = pos - transform.position;
 		if(down)
 		{
 			pos.x = pos.x + 3;

@@ -80,7 +80,7 @@ public class Move1 : MonoBehaviour {
 			// A stored 0 means no record yet, so the current score is saved even when it is 0.
 			if( highScore == 0 )
 			{
-				highScore = Move1.score ;
+				highScore = score ;
 				PlayerPrefs.SetInt("highScore"+num, highScore);
 			}else if( highScore < score )
 			{
@@ -95,7 +95,6 @@ public class Move1 : MonoBehaviour {
 		if( Input.GetMouseButtonUp(0) )
 		down = false;
 		
-		Vector3 mod = pos - transform.position;
 		if(down)
 		{
 			pos.x = pos.x + 4.2f;
