@@ -60,7 +60,6 @@ public class Transform : Component {
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3( float x, float y, float z ) { this.x = x; this.y = y; this.z = z; }
-	public static Vector3 operator -( Vector3 a, Vector3 b ) { return new Vector3( a.x - b.x, a.y - b.y, a.z - b.z ); }
 	public static implicit operator Vector2( Vector3 v ) { return new Vector2( v.x, v.y ); }
 }
 
